@@ -1,7 +1,6 @@
 #!/usr/bin/env bash
 # Starts the project's PostgreSQL cluster on 127.0.0.1:54329 (created on first use under /tmp) and creates
-# each database named on the command line (default DevelopmentDB) with the schema of src/Core/DevelopmentDB.sql,
-# unless it exists already.
+# the database DevelopmentDB with the schema of src/Core/DevelopmentDB.sql, unless it exists already.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 port=54329
@@ -16,9 +15,7 @@ fi
 if ! as_postgres "$bin/pg_ctl" -D "$data" status >/dev/null 2>&1; then
   as_postgres "$bin/pg_ctl" -D "$data" -l "$data/server.log" -w -o "-h 127.0.0.1 -p $port -k /tmp" start >/dev/null
 fi
-for database in "${@:-DevelopmentDB}"; do
-  if [ -z "$(psql -h 127.0.0.1 -p $port -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = '$database'")" ]; then
-    psql -h 127.0.0.1 -p $port -U postgres -q -c "CREATE DATABASE \"$database\""
-    psql -h 127.0.0.1 -p $port -U postgres -q -v ON_ERROR_STOP=1 -d "$database" -f "$here/src/Core/DevelopmentDB.sql"
-  fi
-done
+if [ -z "$(psql -h 127.0.0.1 -p $port -U postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'DevelopmentDB'")" ]; then
+  psql -h 127.0.0.1 -p $port -U postgres -q -c 'CREATE DATABASE "DevelopmentDB"'
+  psql -h 127.0.0.1 -p $port -U postgres -q -v ON_ERROR_STOP=1 -d DevelopmentDB -f "$here/src/Core/DevelopmentDB.sql"
+fi

@@ -8,7 +8,7 @@ mkdir -p .run
 if [ -f .run/fastcgi.pid ]; then kill "$(cat .run/fastcgi.pid)" 2>/dev/null || true; rm -f .run/fastcgi.pid; fi
 if [ -f .run/nginx.pid ]; then nginx -p "$here/" -c host/nginx.conf -s stop 2>/dev/null || true; fi
 [ "${1:-}" != stop ] || exit 0
-./db.sh DevelopmentDB
+./db.sh
 dotnet build src/Sample/Sample.csproj -nologo -v q
 fastcgi-mono-server4 /applications=/:"$here/src/Sample" /socket=tcp:127.0.0.1:9077 > .run/fastcgi.log 2>&1 &
 echo $! > .run/fastcgi.pid

@@ -28,7 +28,7 @@ namespace Sample.Tests
                 Assert.Equal(new[] { "vm-a", "vm-b" }, developer.VirtualMachines.Select(v => v.VirtualMachineID).OrderBy(i => i));
                 Scrum scrum = database.Scrums.Single(s => s.MeetingID == 100);
                 Assert.Equal("Daily", scrum.ScrumMeeting.Name);
-                Assert.Equal(1, scrum.ScrumMeeting.Scrums.Count);
+                Assert.Single(scrum.ScrumMeeting.Scrums);
                 Task child = database.Tasks.Single(t => t.TaskID == 21);
                 Assert.Equal(20, child.Task1.TaskID);
                 Assert.Equal(21, child.Task1.Tasks1.Single().TaskID);
@@ -39,6 +39,32 @@ namespace Sample.Tests
                 Assert.Equal(2, database.ScrumMeetings.Count());
             }
             Assert.Throws<System.Data.ConstraintException>(() => Developer.CreateDeveloper(12, 1, null, DateTime.Today));
+        }
+
+        [Fact]
+        public void NullValuesRoundTripAndSortedPagesCountsUpdatesAndDeletesReachTheStore()
+        {
+            TestData.Add();
+            using (DevelopmentDBEntities database = new DevelopmentDBEntities())
+            {
+                Assert.Null(database.Projects.Single(p => p.ProjectID == 1).EndDate);
+                Assert.Equal(new DateTime(2026, 6, 30), database.Projects.Single(p => p.ProjectID == 2).EndDate);
+                Assert.Null(database.Developers.Single(d => d.DeveloperID == 10).Salary);
+                Assert.Equal(5000.5m, database.Developers.Single(d => d.DeveloperID == 11).Salary);
+                Assert.Null(database.Scrums.Single(s => s.MeetingID == 101).Priority);
+                Assert.Equal(new[] { 40 }, database.Files.OrderByDescending(f => f.FileID).Skip(1).Take(1).Select(f => f.FileID));
+                Assert.Equal(2, database.Files.Count(f => f.CheckinID == 30));
+                Assert.Equal(1, database.Tasks.Count(t => t.ParentTaskID == null));
+
+                database.Developers.Single(d => d.DeveloperID == 10).Salary = 10.25m;
+                database.DeleteObject(database.Files.Single(f => f.FileID == 41));
+                database.SaveChanges();
+            }
+            using (DevelopmentDBEntities database = new DevelopmentDBEntities())
+            {
+                Assert.Equal(10.25m, database.Developers.Single(d => d.DeveloperID == 10).Salary);
+                Assert.Equal(new[] { 40 }, database.Files.Select(f => f.FileID));
+            }
         }
     }
 }

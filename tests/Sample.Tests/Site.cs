@@ -1,19 +1,20 @@
-using System.Collections.Specialized;
+using System.Collections;
+using System.Collections.Generic;
 using System.Configuration;
-using System.IO;
+using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Web;
 using System.Web.Configuration;
-using System.Web.Mvc;
+using System.Web.Script.Serialization;
 using System.Web.Routing;
 using Core;
-using Sample.Controllers;
 
 namespace Sample.Tests
 {
     /// <summary>
-    /// Requests as the site sees them: the routes of MvcApplication, and a ModelController with its
-    /// ControllerContext, Url helper and HttpContext.Current for the query string the grid reads.
+    /// Requests as the site sees them: the routes of MvcApplication, and the pages and JSON actions of the
+    /// running site.
     /// </summary>
     internal static class Site
     {
@@ -37,54 +38,56 @@ namespace Sample.Tests
         private sealed class Request : HttpRequestBase
         {
             private readonly string path;
-            private readonly NameValueCollection query;
 
-            public Request(string path, string query)
+            public Request(string path)
             {
                 this.path = path;
-                this.query = HttpUtility.ParseQueryString(query);
             }
 
             public override string AppRelativeCurrentExecutionFilePath { get { return "~" + path; } }
             public override string PathInfo { get { return ""; } }
-            public override string ApplicationPath { get { return "/"; } }
-            public override NameValueCollection QueryString { get { return query; } }
-        }
-
-        private sealed class Response : HttpResponseBase
-        {
-            public override string ApplyAppPathModifier(string virtualPath) { return virtualPath; }
         }
 
         private sealed class Context : HttpContextBase
         {
             private readonly HttpRequestBase request;
-            private readonly HttpResponseBase response = new Response();
 
             public Context(HttpRequestBase request) { this.request = request; }
 
             public override HttpRequestBase Request { get { return request; } }
-            public override HttpResponseBase Response { get { return response; } }
         }
 
         public static RouteData Route(string path)
         {
             RouteCollection routes = new RouteCollection();
             MvcApplication.RegisterRoutes(routes);
-            return routes.GetRouteData(new Context(new Request(path, "")));
+            return routes.GetRouteData(new Context(new Request(path)));
         }
 
-        public static ModelController Controller(string path, string query = "")
+        /// <summary>
+        /// A page or action of the site that the README's start command serves on 127.0.0.1:8080.
+        /// </summary>
+        public static string Get(string url)
         {
-            RouteCollection routes = new RouteCollection();
-            MvcApplication.RegisterRoutes(routes);
-            HttpContextBase context = new Context(new Request(path, query));
-            RequestContext request = new RequestContext(context, routes.GetRouteData(context));
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost" + path, query), new HttpResponse(new StringWriter()));
-            ModelController controller = new ModelController();
-            controller.ControllerContext = new ControllerContext(request, controller);
-            controller.Url = new UrlHelper(request, routes);
-            return controller;
+            using (WebClient client = new WebClient())
+            {
+                return client.DownloadString("http://127.0.0.1:8080" + url);
+            }
+        }
+
+        /// <summary>
+        /// A JSON action's answer: the records, and the total count before paging.
+        /// </summary>
+        public static ArrayList Records(string url, out int total)
+        {
+            Dictionary<string, object> answer = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(Get(url));
+            total = (int)answer["TotalRecordsCount"];
+            return (ArrayList)answer["Records"];
+        }
+
+        public static List<object> Column(IEnumerable records, string key)
+        {
+            return records.Cast<Dictionary<string, object>>().Select(r => r[key]).ToList();
         }
     }
 }
