@@ -22,12 +22,12 @@ namespace PostgreSqlEntityProvider
         private sealed class Select
         {
             public string From, Where, GroupBy, OrderBy, Offset, Limit;
-            public bool Projected, Distinct;
+            public bool Projected;
             public Columns Columns;
 
             public bool Bare
             {
-                get { return !Projected && !Distinct && Where == null && OrderBy == null && Offset == null && Limit == null; }
+                get { return !Projected && Where == null && OrderBy == null && Offset == null && Limit == null; }
             }
         }
 
@@ -70,8 +70,7 @@ namespace PostgreSqlEntityProvider
 
         private string Render(Select select)
         {
-            string text = "SELECT " + (select.Distinct ? "DISTINCT " : "") +
-                string.Join(", ", select.Columns.Select((c, i) => c.Value + " AS \"k" + i + "\""));
+            string text = "SELECT " + string.Join(", ", select.Columns.Select((c, i) => c.Value + " AS \"k" + i + "\""));
             text += (select.From == null ? "" : " FROM " + select.From) + (select.Where == null ? "" : " WHERE " + select.Where);
             text += (select.GroupBy == null ? "" : " GROUP BY " + select.GroupBy) + (select.OrderBy == null ? "" : " ORDER BY " + select.OrderBy);
             return text + (select.Limit == null ? "" : " LIMIT " + select.Limit) + (select.Offset == null ? "" : " OFFSET " + select.Offset);
@@ -123,7 +122,7 @@ namespace PostgreSqlEntityProvider
                 case DbExpressionKind.Filter:
                     {
                         DbFilterExpression filter = (DbFilterExpression)expression;
-                        Select select = Bind(filter.Input, s => !s.Projected && !s.Distinct && s.OrderBy == null && s.Limit == null && s.Offset == null);
+                        Select select = Bind(filter.Input, s => !s.Projected && s.OrderBy == null && s.Limit == null && s.Offset == null);
                         string predicate = Scalar(filter.Predicate);
                         select.Where = select.Where == null ? predicate : "(" + select.Where + " AND " + predicate + ")";
                         return select;
@@ -131,7 +130,7 @@ namespace PostgreSqlEntityProvider
                 case DbExpressionKind.Project:
                     {
                         DbProjectExpression project = (DbProjectExpression)expression;
-                        Select select = Bind(project.Input, s => !s.Projected && !s.Distinct);
+                        Select select = Bind(project.Input, s => !s.Projected);
                         select.Columns = Flatten(project.Projection, "");
                         select.Projected = true;
                         return select;
@@ -139,14 +138,14 @@ namespace PostgreSqlEntityProvider
                 case DbExpressionKind.Sort:
                     {
                         DbSortExpression sort = (DbSortExpression)expression;
-                        Select select = Bind(sort.Input, s => !s.Projected && !s.Distinct && s.Limit == null && s.Offset == null);
+                        Select select = Bind(sort.Input, s => !s.Projected && s.Limit == null && s.Offset == null);
                         select.OrderBy = OrderBy(sort.SortOrder);
                         return select;
                     }
                 case DbExpressionKind.Skip:
                     {
                         DbSkipExpression skip = (DbSkipExpression)expression;
-                        Select select = Bind(skip.Input, s => !s.Projected && !s.Distinct && s.Limit == null && s.Offset == null);
+                        Select select = Bind(skip.Input, s => !s.Projected && s.Limit == null && s.Offset == null);
                         select.OrderBy = OrderBy(skip.SortOrder);
                         select.Offset = Scalar(skip.Count);
                         return select;
@@ -159,36 +158,21 @@ namespace PostgreSqlEntityProvider
                         select.Limit = Scalar(limit.Limit);
                         return select;
                     }
-                case DbExpressionKind.Distinct:
-                    {
-                        Select select = Relation(((DbDistinctExpression)expression).Argument);
-                        select = select.OrderBy == null && select.Limit == null && select.Offset == null ? select : Wrap(select);
-                        select.Distinct = true;
-                        return select;
-                    }
                 case DbExpressionKind.InnerJoin:
                 case DbExpressionKind.LeftOuterJoin:
-                case DbExpressionKind.FullOuterJoin:
                     {
                         DbJoinExpression join = (DbJoinExpression)expression;
                         Columns columns = new Columns();
                         string left = Input(join.Left, false, columns), right = Input(join.Right, false, columns);
-                        string kind = expression.ExpressionKind == DbExpressionKind.InnerJoin ? " JOIN " : expression.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT JOIN " : " FULL JOIN ";
+                        string kind = expression.ExpressionKind == DbExpressionKind.InnerJoin ? " JOIN " : " LEFT JOIN ";
                         return new Select { From = "(" + left + kind + right + " ON " + Scalar(join.JoinCondition) + ")", Columns = columns };
                     }
-                case DbExpressionKind.CrossJoin:
-                    {
-                        Columns columns = new Columns();
-                        return new Select { From = "(" + string.Join(" CROSS JOIN ", ((DbCrossJoinExpression)expression).Inputs.Select(i => Input(i, false, columns)).ToList()) + ")", Columns = columns };
-                    }
-                case DbExpressionKind.CrossApply:
                 case DbExpressionKind.OuterApply:
                     {
                         DbApplyExpression apply = (DbApplyExpression)expression;
                         Columns columns = new Columns();
                         string left = Input(apply.Input, false, columns), right = Input(apply.Apply, true, columns);
-                        bool cross = expression.ExpressionKind == DbExpressionKind.CrossApply;
-                        return new Select { From = "(" + left + (cross ? " CROSS JOIN LATERAL " : " LEFT JOIN LATERAL ") + right + (cross ? ")" : " ON TRUE)"), Columns = columns };
+                        return new Select { From = "(" + left + " LEFT JOIN LATERAL " + right + " ON TRUE)", Columns = columns };
                     }
                 case DbExpressionKind.UnionAll:
                     {
@@ -205,7 +189,7 @@ namespace PostgreSqlEntityProvider
                     {
                         DbGroupByExpression group = (DbGroupByExpression)expression;
                         Select select = Relation(group.Input.Expression);
-                        select = !select.Projected && !select.Distinct && select.OrderBy == null && select.Limit == null && select.Offset == null ? select : Wrap(select);
+                        select = !select.Projected && select.OrderBy == null && select.Limit == null && select.Offset == null ? select : Wrap(select);
                         scope[group.Input.VariableName] = scope[group.Input.GroupVariableName] = select.Columns;
                         List<EdmMember> members = ((StructuralType)((CollectionType)group.ResultType.EdmType).TypeUsage.EdmType).Members.ToList();
                         Columns columns = group.Keys.Select((k, i) => Pair(members[i].Name, Scalar(k))).ToList();
@@ -214,15 +198,6 @@ namespace PostgreSqlEntityProvider
                         select.Columns = columns;
                         select.Projected = true;
                         return select;
-                    }
-                case DbExpressionKind.NewInstance:
-                    {
-                        DbNewInstanceExpression rows = (DbNewInstanceExpression)expression;
-                        if (rows.Arguments.Count != 1)
-                        {
-                            throw new NotSupportedException("A collection constructor of " + rows.Arguments.Count + " elements.");
-                        }
-                        return new Select { Columns = Flatten(rows.Arguments[0], ""), Projected = true };
                     }
                 default:
                     throw new NotSupportedException("Relational expression " + expression.ExpressionKind + ".");
@@ -244,7 +219,7 @@ namespace PostgreSqlEntityProvider
         private string Aggregate(DbFunctionAggregate aggregate)
         {
             string name = aggregate.Function.Name.ToUpperInvariant();
-            string text = (name == "BIGCOUNT" ? "COUNT" : name) + "(" + (aggregate.Distinct ? "DISTINCT " : "") + Scalar(aggregate.Arguments[0]) + ")";
+            string text = name + "(" + Scalar(aggregate.Arguments[0]) + ")";
             // PostgreSQL counts in bigint, while Entity Framework's Count is an Int32.
             return name == "COUNT" ? "CAST(" + text + " AS int4)" : text;
         }
