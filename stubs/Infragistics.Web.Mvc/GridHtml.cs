@@ -55,8 +55,8 @@ namespace Infragistics.Web.Mvc
             GridPaging paging = grid.Features.OfType<GridPaging>().FirstOrDefault(f => f.Type == OpType.Remote);
             if (paging != null)
             {
-                string size = GridModel.Query["pageSize"] ?? paging.PageSize.ToString(CultureInfo.InvariantCulture);
-                int pages = (total + int.Parse(size, CultureInfo.InvariantCulture) - 1) / int.Parse(size, CultureInfo.InvariantCulture);
+                int size = GridModel.Query["pageSize"] == null ? paging.PageSize : int.Parse(GridModel.Query["pageSize"], CultureInfo.InvariantCulture);
+                int pages = (total + size - 1) / size;
                 text.Append("<p class=\"pages\">").Append(total).Append(" rows, pages:");
                 for (int page = 0; page < pages; page++)
                 {
