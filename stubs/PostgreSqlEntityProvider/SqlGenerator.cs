@@ -25,9 +25,12 @@ namespace PostgreSqlEntityProvider
             public bool Projected;
             public Columns Columns;
 
-            public bool Bare
+            /// <summary>
+            /// Neither projected, ordered nor cut, so a filter or a grouping can go into the same SELECT.
+            /// </summary>
+            public bool Plain
             {
-                get { return !Projected && Where == null && OrderBy == null && Offset == null && Limit == null; }
+                get { return !Projected && OrderBy == null && Offset == null && Limit == null; }
             }
         }
 
@@ -50,9 +53,9 @@ namespace PostgreSqlEntityProvider
                 return Render(Relation(query.Query));
             }
             DbModificationCommandTree modification = (DbModificationCommandTree)tree;
-            string table = Quote(((DbScanExpression)modification.Target.Expression).Target.Name);
-            scope[modification.Target.VariableName] = ((EntitySetBase)((DbScanExpression)modification.Target.Expression).Target)
-                .ElementType.Members.Select(m => Pair(m.Name, Quote(m.Name))).ToList();
+            EntitySetBase set = ((DbScanExpression)modification.Target.Expression).Target;
+            string table = Quote(set.Name);
+            scope[modification.Target.VariableName] = set.ElementType.Members.Select(m => Pair(m.Name, Quote(m.Name))).ToList();
             DbInsertCommandTree insert = tree as DbInsertCommandTree;
             if (insert != null)
             {
@@ -82,7 +85,7 @@ namespace PostgreSqlEntityProvider
         /// </summary>
         private string Source(Select select, bool subquery, out Columns columns)
         {
-            if (select.Bare && !subquery && select.From != null)
+            if (select.Plain && select.Where == null && !subquery)
             {
                 columns = select.Columns;
                 return select.From;
@@ -122,7 +125,7 @@ namespace PostgreSqlEntityProvider
                 case DbExpressionKind.Filter:
                     {
                         DbFilterExpression filter = (DbFilterExpression)expression;
-                        Select select = Bind(filter.Input, s => !s.Projected && s.OrderBy == null && s.Limit == null && s.Offset == null);
+                        Select select = Bind(filter.Input, s => s.Plain);
                         string predicate = Scalar(filter.Predicate);
                         select.Where = select.Where == null ? predicate : "(" + select.Where + " AND " + predicate + ")";
                         return select;
@@ -189,7 +192,7 @@ namespace PostgreSqlEntityProvider
                     {
                         DbGroupByExpression group = (DbGroupByExpression)expression;
                         Select select = Relation(group.Input.Expression);
-                        select = !select.Projected && select.OrderBy == null && select.Limit == null && select.Offset == null ? select : Wrap(select);
+                        select = select.Plain ? select : Wrap(select);
                         scope[group.Input.VariableName] = scope[group.Input.GroupVariableName] = select.Columns;
                         List<EdmMember> members = ((StructuralType)((CollectionType)group.ResultType.EdmType).TypeUsage.EdmType).Members.ToList();
                         Columns columns = group.Keys.Select((k, i) => Pair(members[i].Name, Scalar(k))).ToList();
