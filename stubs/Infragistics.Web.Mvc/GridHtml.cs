@@ -43,7 +43,8 @@ namespace Infragistics.Web.Mvc
                 {
                     text.Append("<td>").Append(Encode(Format(value))).Append("</td>");
                 }
-                object parent = grid.PrimaryKey != null && record.ContainsKey(grid.PrimaryKey) ? record[grid.PrimaryKey] : null;
+                string key = GridModel.KeyOf(grid, rowType);
+                object parent = key != null && record.ContainsKey(key) ? record[key] : null;
                 foreach (GridColumnLayoutModel band in bands)
                 {
                     string query = "path=" + HttpUtility.UrlEncode(Format(parent)) + "&layout=" + HttpUtility.UrlEncode(band.Key);

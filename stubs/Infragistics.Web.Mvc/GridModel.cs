@@ -146,12 +146,17 @@ namespace Infragistics.Web.Mvc
             GridColumnLayoutModel band = this;
             if (layout != null)
             {
-                band = Find(Bands(this, source.ElementType), layout);
-                if (band == null)
+                List<KeyValuePair<GridColumnLayoutModel, Type>> chain = Find(this, source.ElementType, layout);
+                if (chain == null)
                 {
                     throw new ArgumentException("No band has the key " + layout + ".", "layout");
                 }
-                if (band.ForeignKey != null && path != null)
+                band = chain[chain.Count - 1].Key;
+                if (chain[chain.Count - 1].Value != null)
+                {
+                    source = Children(source, chain, path);
+                }
+                else if (band.ForeignKey != null && path != null)
                 {
                     source = WhereEquals(source, band.ForeignKey, path);
                 }
@@ -159,17 +164,58 @@ namespace Infragistics.Web.Mvc
             return Rows(source, band, band == this, out total);
         }
 
-        private static GridColumnLayoutModel Find(IEnumerable<KeyValuePair<GridColumnLayoutModel, Type>> bands, string key)
+        /// <summary>
+        /// The bands from the parent band's children down to the band whose Key is key, each with its row
+        /// type (null where the data source's rows do not hold that band's rows).
+        /// </summary>
+        private static List<KeyValuePair<GridColumnLayoutModel, Type>> Find(GridColumnLayoutModel parent, Type rowType, string key)
         {
-            foreach (KeyValuePair<GridColumnLayoutModel, Type> band in bands)
+            foreach (KeyValuePair<GridColumnLayoutModel, Type> band in Bands(parent, rowType))
             {
-                GridColumnLayoutModel found = band.Key.Key == key ? band.Key : Find(Bands(band.Key, band.Value), key);
-                if (found != null)
+                List<KeyValuePair<GridColumnLayoutModel, Type>> chain = band.Key.Key == key ? new List<KeyValuePair<GridColumnLayoutModel, Type>>() : Find(band.Key, band.Value, key);
+                if (chain != null)
                 {
-                    return found;
+                    chain.Insert(0, band);
+                    return chain;
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The rows of the last band of chain taken from the nested collections of the source's rows: level by
+        /// level each band's collection, at the last level only that of the parent row whose key equals path.
+        /// </summary>
+        private IQueryable Children(IQueryable source, List<KeyValuePair<GridColumnLayoutModel, Type>> chain, string path)
+        {
+            GridColumnLayoutModel parent = this;
+            for (int level = 0; level < chain.Count; level++)
+            {
+                if (level == chain.Count - 1 && path != null)
+                {
+                    source = WhereEquals(source, KeyOf(parent, source.ElementType), path);
+                }
+                PropertyInfo collection = source.ElementType.GetProperty(chain[level].Key.Key);
+                IList rows = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(chain[level].Value));
+                foreach (object row in source)
+                {
+                    foreach (object child in (IEnumerable)collection.GetValue(row, null) ?? new object[0])
+                    {
+                        rows.Add(child);
+                    }
+                }
+                source = rows.AsQueryable();
+                parent = chain[level].Key;
+            }
+            return source;
+        }
+
+        /// <summary>
+        /// The property that identifies a band's rows: its PrimaryKey or, where none is set, its first column.
+        /// </summary>
+        internal static string KeyOf(GridColumnLayoutModel band, Type rowType)
+        {
+            return band.PrimaryKey ?? ColumnKeys(band, rowType).FirstOrDefault();
         }
 
         /// <summary>
