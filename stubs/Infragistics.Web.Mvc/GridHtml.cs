@@ -36,6 +36,7 @@ namespace Infragistics.Web.Mvc
                 text.Append("<th>").Append(Encode(band.Caption ?? band.Key)).Append("</th>");
             }
             text.Append("</tr></thead><tbody>");
+            string primaryKey = GridModel.KeyOf(grid, rowType);
             foreach (Dictionary<string, object> record in records)
             {
                 text.Append("<tr>");
@@ -43,8 +44,7 @@ namespace Infragistics.Web.Mvc
                 {
                     text.Append("<td>").Append(Encode(Format(value))).Append("</td>");
                 }
-                string key = GridModel.KeyOf(grid, rowType);
-                object parent = key != null && record.ContainsKey(key) ? record[key] : null;
+                object parent = primaryKey != null && record.ContainsKey(primaryKey) ? record[primaryKey] : null;
                 foreach (GridColumnLayoutModel band in bands)
                 {
                     string query = "path=" + HttpUtility.UrlEncode(Format(parent)) + "&layout=" + HttpUtility.UrlEncode(band.Key);
