@@ -427,10 +427,6 @@ namespace Sample.Controllers
             		}
             	}
             };
-            ViewModel viewModel = new ViewModel
-            {
-                Grid = gridModel
-            };
             // GetData enumerates the deferred query from GetProjectData at this point, so the
             // query runs here and not when DataSource was assigned.
             return gridModel.GetData(path, layout);
