@@ -1,6 +1,7 @@
 // Stand-in for an Entity Framework 4 provider for PostgreSQL, which no served package offers: this factory
-// hands every Create* on to Npgsql and gives Entity Framework its PostgreSqlProviderServices. Its static
-// constructor also serves the schema XSDs that Debian's System.Data.Entity lacks, from EntityFramework.dll.
+// hands connections, commands and parameters on to Npgsql and gives Entity Framework its
+// PostgreSqlProviderServices. Its static constructor also serves the schema XSDs that Debian's
+// System.Data.Entity lacks, from EntityFramework.dll.
 namespace PostgreSqlEntityProvider
 {
     using System;
@@ -30,21 +31,6 @@ namespace PostgreSqlEntityProvider
         public override DbParameter CreateParameter()
         {
             return NpgsqlFactory.Instance.CreateParameter();
-        }
-
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder()
-        {
-            return NpgsqlFactory.Instance.CreateConnectionStringBuilder();
-        }
-
-        public override DbCommandBuilder CreateCommandBuilder()
-        {
-            return NpgsqlFactory.Instance.CreateCommandBuilder();
-        }
-
-        public override DbDataAdapter CreateDataAdapter()
-        {
-            return NpgsqlFactory.Instance.CreateDataAdapter();
         }
 
         public object GetService(Type serviceType)
