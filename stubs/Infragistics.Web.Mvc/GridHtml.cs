@@ -20,7 +20,7 @@ namespace Infragistics.Web.Mvc
         {
             int total;
             List<Dictionary<string, object>> records = grid.Read(null, null, out total);
-            Type rowType = (grid.DataSource as IQueryable ?? grid.DataSource.AsQueryable()).ElementType;
+            Type rowType = grid.Source.ElementType;
             List<GridColumnLayoutModel> bands = GridModel.Bands(grid, rowType).Select(b => b.Key).ToList();
             Dictionary<string, string> headers = grid.Columns.ToDictionary(c => c.Key, c => c.HeaderText);
             bool sorting = grid.Features.OfType<GridSorting>().Any(f => f.Type == OpType.Remote);
@@ -56,7 +56,7 @@ namespace Infragistics.Web.Mvc
             GridPaging paging = grid.Features.OfType<GridPaging>().FirstOrDefault(f => f.Type == OpType.Remote);
             if (paging != null)
             {
-                int size = GridModel.Query["pageSize"] == null ? paging.PageSize : int.Parse(GridModel.Query["pageSize"], CultureInfo.InvariantCulture);
+                int size = GridModel.PageSize(paging);
                 int pages = (total + size - 1) / size;
                 text.Append("<p class=\"pages\">").Append(total).Append(" rows, pages:");
                 for (int page = 0; page < pages; page++)

@@ -140,9 +140,25 @@ namespace Infragistics.Web.Mvc
             get { return HttpContext.Current == null ? new NameValueCollection() : HttpContext.Current.Request.QueryString; }
         }
 
+        /// <summary>
+        /// The data source as a query, so that LINQ to Entities runs the filters, sorting and paging in SQL.
+        /// </summary>
+        internal IQueryable Source
+        {
+            get { return DataSource as IQueryable ?? DataSource.AsQueryable(); }
+        }
+
+        /// <summary>
+        /// The query string's pageSize, else the paging feature's.
+        /// </summary>
+        internal static int PageSize(GridPaging paging)
+        {
+            return Query["pageSize"] == null ? paging.PageSize : int.Parse(Query["pageSize"], CultureInfo.InvariantCulture);
+        }
+
         internal List<Dictionary<string, object>> Read(string path, string layout, out int total)
         {
-            IQueryable source = DataSource as IQueryable ?? DataSource.AsQueryable();
+            IQueryable source = Source;
             GridColumnLayoutModel band = this;
             if (layout != null)
             {
@@ -311,7 +327,7 @@ namespace Infragistics.Web.Mvc
             if (paging != null && paging.Type == OpType.Remote)
             {
                 total = source.Provider.Execute<int>(Expression.Call(typeof(Queryable), "Count", new[] { source.ElementType }, source.Expression));
-                int size = query["pageSize"] == null ? paging.PageSize : int.Parse(query["pageSize"], CultureInfo.InvariantCulture);
+                int size = PageSize(paging);
                 int index = query["pageIndex"] == null ? 0 : int.Parse(query["pageIndex"], CultureInfo.InvariantCulture);
                 source = Call(source, "Skip", null, Expression.Constant(index * size));
                 source = Call(source, "Take", null, Expression.Constant(size));
